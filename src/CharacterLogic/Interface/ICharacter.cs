@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace CharacterLogic.Interface
+{
+    public interface ICharacter
+    {
+        Transform CharacterTransform { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CharacterLogic.Interface
+{
+    public interface ICharacterLogic
+    {
+        ICharacter PlayerCharacterInstance { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Inventory.ItemTypes
+{
+    public interface IItem
+    {
+        GameObject GameObjectReference { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Inventory.ItemTypes
+{
+    public interface IWeapon
+    {
+    }
+}

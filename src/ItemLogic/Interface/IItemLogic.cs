@@ -1,0 +1,6 @@
+namespace ItemLogic.Interface
+{
+    public interface IItemLogic
+    {
+    }
+}

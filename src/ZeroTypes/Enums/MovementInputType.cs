@@ -1,0 +1,8 @@
+namespace ZeroTypes.Enums
+{
+    public enum MovementInputType
+    {
+        FaceLeft,
+        FaceRight
+    }
+}

@@ -1,0 +1,9 @@
+using ZeroTypes.Enums;
+
+namespace ZeroTypes.EventArguments
+{
+    public class MovementInputEventArgs
+    {
+        public MovementInputType MovementInput;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ZeroTypes.EventArguments
+{
+    public class ShakeCameraEventArgs
+    {
+        public Vector3 Amount;
+        public float Duration;
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine, not Unity itself: only the members this project calls.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; } = 1920;
+
+        public static int height { get; set; } = 1080;
+    }
+}
