@@ -44,7 +44,7 @@ namespace Example
         private static void Step(Scene scene, string name, int frames)
         {
             scene.Run(frames);
-            Transform camera = UnityEngine.Camera.main.transform;
+            Transform camera = Camera.main.transform;
             Console.WriteLine($"{name}, after {frames} frames:");
             Console.WriteLine($"  aim {scene.Controls.PlayerAimPosition}, player rotation {scene.Player.transform.eulerAngles}, body local rotation {scene.Body.transform.localRotation.eulerAngles}");
             Console.WriteLine($"  camera rig {camera.parent.position} rotation {camera.parent.eulerAngles}, camera local offset {camera.localPosition}");

@@ -20,7 +20,6 @@ namespace Example
         public readonly GameObject Weapon = new GameObject("Weapon");
         public readonly ApplicationCoreConfig Config = new ApplicationCoreConfig();
         public readonly EventBus Events = new EventBus();
-        public readonly ControlsComponent Controls;
 
         public Scene(ApplicationCoreConfig.ControlMethod controlMethod)
         {
@@ -28,7 +27,7 @@ namespace Example
             this.CameraPrefab.SetActive(false);
             SetSerializedField(this.CameraPrefab.AddComponent<CameraControl>(), "CfgMaxLookAtRotation", new Vector3(30f, 30f, 0f));
             GameObject camera = new GameObject("Camera") { tag = "MainCamera" };
-            camera.AddComponent<UnityEngine.Camera>();
+            camera.AddComponent<Camera>();
             camera.transform.parent = this.CameraPrefab.transform;
 
             this.Player.AddComponent<CharacterFaceAimedPosition>();
@@ -43,6 +42,16 @@ namespace Example
             this.Config.CfgCameraDistanceToPlayer = new Vector3(0f, 2f, -10f);
             this.Config.CfgCameraFollowDelay = 0.2f;
             this.Config.CfgCameraLookAtDelay = 0.1f;
+            this.CreateControls();
+        }
+
+        public ControlsComponent Controls { get; private set; }
+
+        /// <summary>
+        /// Creates the controls as the game's core does, with the config as it stands.
+        /// </summary>
+        public void CreateControls()
+        {
             this.Controls = new ControlsComponent(new PlayerCharacterLogic(this.Player.transform), this.Config, this.Events, new WeaponItemLogic(this.Weapon));
         }
 

@@ -26,15 +26,20 @@ namespace Tests
         public void Dispose()
         {
             UnityEngine.Object.Destroy(this.scene.Player);
-            for (UnityEngine.Camera camera = UnityEngine.Camera.main; camera != null; camera = UnityEngine.Camera.main)
+            while (Camera.main != null)
             {
-                Transform root = camera.transform;
-                while (root.parent != null)
-                {
-                    root = root.parent;
-                }
-                UnityEngine.Object.Destroy(root.gameObject);
+                DestroyMainCameraRig();
             }
+        }
+
+        protected static void DestroyMainCameraRig()
+        {
+            Transform root = Camera.main.transform;
+            while (root.parent != null)
+            {
+                root = root.parent;
+            }
+            UnityEngine.Object.Destroy(root.gameObject);
         }
 
         protected Scene Start(ApplicationCoreConfig.ControlMethod controlMethod)

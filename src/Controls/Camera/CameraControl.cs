@@ -52,9 +52,9 @@ namespace ControlsLogic.Implementation.Controls.Camera
 					_instance = cameraGameObject.GetComponent<CameraControl>();
 					if (_instance == null)
 					{
-						// Falls back to a second instantiation that searches child objects when
-						// the root has no CameraControl.
-						_instance = (Instantiate(ControlsUseCase.Instance.CameraSetupPrefab) as GameObject).GetComponentInChildren<CameraControl>();
+						// Falls back to searching the copy's child objects when the root has no
+						// CameraControl.
+						_instance = cameraGameObject.GetComponentInChildren<CameraControl>();
 					}
 					if (_instance == null)
 					{
@@ -99,9 +99,10 @@ namespace ControlsLogic.Implementation.Controls.Camera
 
 		private void Awake()
 		{
-			// Awake claims the static instance, so a rig placed in the scene is used instead of
-			// instantiating the prefab.
+			// Awake claims the static instance and its object, so a rig placed in the scene is used
+			// instead of instantiating the prefab.
 			_instance = this;
+			cameraGameObject = gameObject;
 			this._cameraComponent = gameObject.GetComponentInChildren<UnityEngine.Camera>();
 			this._cameraComponentInitialPosition = this._cameraComponent.transform.localPosition;
 			this._cameraComponentInitialRotation = this._cameraComponent.transform.localRotation;
