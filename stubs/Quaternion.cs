@@ -44,6 +44,6 @@ namespace UnityEngine
 
         private static float Radians(float degrees) => (float)(degrees * Math.PI / 180.0);
 
-        private static float Degrees(double radians) => (float)(((radians * 180.0 / Math.PI) % 360.0 + 360.0) % 360.0);
+        private static float Degrees(double radians) => ((float)(radians * 180.0 / Math.PI) % 360f + 360f) % 360f;
     }
 }
