@@ -13,7 +13,7 @@ namespace ControlsLogic.Implementation.Controls.Camera
 		private UnityEngine.Camera _cameraComponent;
 		private Vector3 _cameraComponentInitialPosition;
 		private Quaternion _cameraComponentInitialRotation;
-		private float _cameraFollowingtargetDelay;
+		private float _cameraFollowingTargetDelay;
 		private Hashtable _ht_iTweenMoveUpdate;
 		private Hashtable _ht_iTweenShake;
 		private bool _lookAtVectorAdjusted;
@@ -27,11 +27,11 @@ namespace ControlsLogic.Implementation.Controls.Camera
 		{
 			get
 			{
-				return this._cameraFollowingtargetDelay;
+				return this._cameraFollowingTargetDelay;
 			}
 			set
 			{
-				this._cameraFollowingtargetDelay = value;
+				this._cameraFollowingTargetDelay = value;
 				// Writing into the cached hash changes the speed of the next MoveUpdate without
 				// rebuilding it; the hash must exist, so this fails before Awake has run.
 				this._ht_iTweenMoveUpdate["time"] = value;
@@ -119,7 +119,7 @@ namespace ControlsLogic.Implementation.Controls.Camera
 		{
 			// Comparing with Unity's null also catches a target whose GameObject has been
 			// destroyed, and clears the reference.
-			if (this.CameraCurrentFollowTarget == null || CameraCurrentFollowTarget == null)
+			if (this.CameraCurrentFollowTarget == null)
 			{
 				this.CameraCurrentFollowTarget = null;
 				return;
