@@ -33,7 +33,7 @@ namespace ControlsLogic.Implementation.Controls.Aiming
         {
             get
             {
-                Vector3 actingTransform;
+                Vector3 aimOrigin;
                 IWeapon weapon = ((IWeaponControls)ControlsUseCase.Instance.ItemLogicComponent).ActiveWeapon;
                 float aimAxisX = Input.GetAxis("AimingAxisX");
                 float aimAxisY = Input.GetAxis("AimingAxisY");
@@ -44,13 +44,13 @@ namespace ControlsLogic.Implementation.Controls.Aiming
 
                 // The weapon is the origin when the stick is idle or pushed past 0.35
                 // horizontally; a mostly vertical push aims from the character instead.
-                if (weapon != null && (axisInUse == true && Mathf.Abs(aimAxisX) > 0.35f || !axisInUse))
+                if (weapon != null && (axisInUse && Mathf.Abs(aimAxisX) > 0.35f || !axisInUse))
                 {
-                    actingTransform = ((IItem)weapon).GameObjectReference.transform.position;
+                    aimOrigin = ((IItem)weapon).GameObjectReference.transform.position;
                 }
                 else
                 {
-                    actingTransform = ControlsUseCase.Instance.PlayerCharacterInstance.CharacterTransform.position;
+                    aimOrigin = ControlsUseCase.Instance.PlayerCharacterInstance.CharacterTransform.position;
                 }
 
                 // Stick input also updates the facing, so releasing the stick keeps aiming to the
@@ -68,22 +68,22 @@ namespace ControlsLogic.Implementation.Controls.Aiming
 
                     // The offset is the raw axis value, so the aim point is at most about one unit
                     // from the origin, e.g. (0.5, -0.2) moves it half a unit right.
-                    return actingTransform + new Vector3(aimAxisX, aimAxisY, 0);
+                    return aimOrigin + new Vector3(aimAxisX, aimAxisY, 0);
                 }
                 else
                 {
                     switch (this.currentPlayerInput)
                     {
                         case MovementInputType.FaceLeft:
-                            return actingTransform + Vector3.left;
+                            return aimOrigin + Vector3.left;
 
                         case MovementInputType.FaceRight:
-                            return actingTransform + Vector3.right;
+                            return aimOrigin + Vector3.right;
 
                         // Reached only if the stored input is something other than a facing, which
                         // the shown setters never store.
                         default:
-                            return actingTransform;
+                            return aimOrigin;
                     }
                 }
             }
