@@ -17,9 +17,9 @@ namespace ControlsLogic.Implementation.Controls.Aiming
 			// Flattening to the character's depth keeps the look vector in the XY plane, so only
 			// side-to-side and up-down aim affect the rotation.
 			_helpAimedPosition.z = transform.position.z;
-			// Calculate vector form player (who instantiates this script) to other object
+			// Calculate vector from player (who instantiates this script) to other object
 			_helpVector = transform.position - _helpAimedPosition;
-			// Rotate player in respect to aiming point via ItWeen
+			// Rotate player in respect to aiming point via iTween
 			iTween.RotateUpdate(gameObject, Quaternion.LookRotation(_helpVector).eulerAngles, this.SmoothTime);
 
 			// Fix y-Axis rotation for animations
